@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerManager : MonoBehaviour
+{
+    //how many generators the player has destroyed
+    public int generators;
+}
