@@ -79,7 +79,7 @@ public class StartIntro : MonoBehaviour
             player.SetActive(true);
             fButtonT.SetActive(true);
         }
-        // Keeps counting every frame, so the buttons stay forced on once startAnimTime is reached.
+        // Keeps counting every frame.
         startAnimTimer += Time.deltaTime;
 
         if (death)
@@ -92,8 +92,7 @@ public class StartIntro : MonoBehaviour
             deathTimer += Time.deltaTime;
         }
 
-        // Death is not checked here, so a deathTimerTime of zero or less quits on the first frame.
-        if (deathTimer >= deathTimerTime)
+        if (death && deathTimer >= deathTimerTime)
         {
             Application.Quit();
             Debug.Log("Quit");
@@ -122,9 +121,8 @@ public class StartIntro : MonoBehaviour
             dontUse.SetActive(false);
         }
 
-        // Comes last, so after startAnimTime this re-enables the menu buttons even after death or
-        // fight hid them.
-        if (startAnimTimer >= startAnimTime)
+        // Shows the menu buttons after startAnimTime, until one is pressed.
+        if (skip && startAnimTimer >= startAnimTime)
         {
             dButton.SetActive(true);
             fButton.SetActive(true);

@@ -66,4 +66,35 @@ public class SceneTests
         Assert.NotSame(first, MenuScene.player);
         Assert.False(Active("player"));
     }
+
+    [Fact]
+    public void DieHidesMenuThenQuitsAfterDeathTimerTime()
+    {
+        MenuScene.Build();
+        MenuScene.intro.deathTimerTime = 0;
+        MenuScene.Run("wait 3");
+        Assert.False(Application.quitting);
+        MenuScene.intro.deathTimerTime = 2;
+        MenuScene.Run("die");
+        MenuScene.Run("wait 1");
+        Assert.False(Active("canvas") || Active("dButton") || Active("fButton"));
+        MenuScene.Run("fight");
+        Assert.False(MenuScene.intro.animator.floats.ContainsKey("Fight"));
+        Assert.False(Application.quitting);
+        MenuScene.Run("wait 1.2");
+        Assert.True(Application.quitting);
+    }
+
+    [Fact]
+    public void FightKeepsButtonsHiddenThenShowsPlayer()
+    {
+        MenuScene.Build();
+        MenuScene.Run("wait 3");
+        MenuScene.Run("fight");
+        MenuScene.Run("wait 1");
+        Assert.False(Active("dButton") || Active("fButton") || Active("player"));
+        MenuScene.Run("wait 1.2");
+        Assert.False(Active("canvas") || Active("startAnimation"));
+        Assert.True(Active("player"));
+    }
 }
